@@ -62,7 +62,6 @@ namespace UnityEngine
 			}
 			var component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
-			component.name = name;
 			components.Add(component);
 			Send(component, "Awake");
 			if(activeSelf){
