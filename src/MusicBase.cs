@@ -10,8 +10,12 @@ public class MusicBase : MonoBehaviour
 
     void Awake()
     {
-        // Instance always points at the most recently awakened copy, and every copy survives scene
-        // loads.
+        // The first copy survives scene loads; a copy that a reloaded scene brings is destroyed.
+        if (Instance != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
         DontDestroyOnLoad(gameObject);
         Instance = this;
     }

@@ -10,7 +10,11 @@ public class SoundBaseWarning : MonoBehaviour {
 	public AudioClip warningTimeUp;
 	
 	void Awake(){
-		// Survives scene loads; each new instance overwrites Instance.
+		// The first instance survives scene loads; a later one is destroyed.
+		if(Instance != null){
+			Destroy(gameObject);
+			return;
+		}
 		DontDestroyOnLoad(gameObject);
 		Instance = this;
 	}

@@ -15,6 +15,11 @@ namespace UnityEngine
 
 		// One scene is never unloaded here, so there is nothing to keep.
 		public static void DontDestroyOnLoad(Object target){}
+
+		// A destroyed object gets no further messages.
+		public static void Destroy(Object target){
+			if(target is GameObject gameObject) gameObject.destroyed = true;
+		}
 	}
 
 	public class Component : Object {
@@ -46,6 +51,7 @@ namespace UnityEngine
 		readonly List<Component> components = new List<Component>();
 		public Transform transform;
 		public bool activeSelf { get; private set; } = true;
+		internal bool destroyed;
 
 		public GameObject(string name){
 			this.name = name;
@@ -64,7 +70,7 @@ namespace UnityEngine
 			component.gameObject = this;
 			components.Add(component);
 			Send(component, "Awake");
-			if(activeSelf){
+			if(activeSelf && !destroyed){
 				Send(component, "OnEnable");
 				Send(component, "Start");
 			}

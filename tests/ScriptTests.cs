@@ -106,6 +106,11 @@ public class ScriptTests
 		Assert.Same(music, MusicBase.Instance);
 		Assert.Same(warning, SoundBaseWarning.Instance);
 		Assert.NotNull(warning._soundBase);
+		// The scene is loaded again: the first copies stay.
+		Scene.Add<MusicBase>("MusicBase");
+		Scene.Add<SoundBaseWarning>("SoundBaseWarning");
+		Assert.Same(music, MusicBase.Instance);
+		Assert.Same(warning, SoundBaseWarning.Instance);
 		
 		var quit = Scene.Add<QuitGameManager>("QuitDialog");
 		quit.CloseQuitGame();
