@@ -9,7 +9,7 @@ Scene.Add<InitScript>("InitScript");
 Scene.Add<MusicBase>("MusicBase");
 Scene.Add<SoundBaseWarning>("SoundBaseWarning");
 var shop = Scene.Shop();
-shop.RegisterListener(EvenID.OnGetNotification, notice => Console.WriteLine("Notice: " + notice));
+shop.RegisterListener(EventID.OnGetNotification, notice => Console.WriteLine("Notice: " + notice));
 void ShowShop(string step){
 	Console.WriteLine(step + ": labels [" + string.Join(", ", Scene.Labels(shop)) + "], gems " + InitScript.Gems);
 }

@@ -114,7 +114,7 @@ public class ShopItemManager : MonoBehaviour
 					}
 				}
 				else{
-					this.PostEvent(EvenID.OnGetNotification,"You don't get enough diamond!");
+					this.PostEvent(EventID.OnGetNotification,"You don't get enough diamond!");
 				}
 			}
 			else if(PlayerPrefs.GetString("Set2State") == "unlock"){
@@ -148,7 +148,7 @@ public class ShopItemManager : MonoBehaviour
 					}
 				}
 				else{
-					this.PostEvent(EvenID.OnGetNotification,"You don't get enough diamond!");
+					this.PostEvent(EventID.OnGetNotification,"You don't get enough diamond!");
 				}
 			}
 			else if(PlayerPrefs.GetString("Set3State") == "unlock"){

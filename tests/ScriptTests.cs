@@ -54,7 +54,7 @@ public class ScriptTests
 		PlayerPrefs.SetInt("Gems", 999);
 		var shop = OpenShop();
 		object notice = null;
-		shop.RegisterListener(EvenID.OnGetNotification, value => notice = value);
+		shop.RegisterListener(EventID.OnGetNotification, value => notice = value);
 		shop.ChooseItemSet(2);
 		Assert.Equal("You don't get enough diamond!", notice);
 		Assert.Equal("lock", PlayerPrefs.GetString("Set2State"));
